@@ -22,6 +22,9 @@ public static class Logging
 	public static void FSLogError(LogSubcomponent subcomponent, string message) =>
 		Write("error", $"{subcomponent.Component.Name}/{subcomponent.Name}", message);
 
+	public static void FSLogInfo(LogSubcomponent subcomponent, string message) =>
+		Write("info", $"{subcomponent.Component.Name}/{subcomponent.Name}", message);
+
 	private static void Write(string level, string source, string message) =>
 		Console.Error.WriteLine($"{source} {level}: {message}");
 }

@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Text.Json;
 using System.Windows.Controls;
+using FSLogging;
 using JAWS.AboutUI.Localization;
 
 namespace JAWS.AboutUI
@@ -174,7 +175,7 @@ namespace JAWS.AboutUI
             }
             else if (LicenseDetails.IsTimedSma)
             {
-                License_Expiration.Text = LicenseStrings.Expiration;
+                License_Expiration.Text = LicenseStrings.MaintenanceAgreementExpiration;
             }
             else if (LicenseDetails.IsAnnualMaintenanceSubscription)
             {
@@ -193,6 +194,7 @@ namespace JAWS.AboutUI
             var resourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
             foreach (var resourceName in resourceNames)
             {
+                Logging.FSLogInfo(AboutJAWS.AboutUI, resourceName);
             }
         }
 
