@@ -200,11 +200,11 @@ namespace JAWS.AboutUI
 
         public void LoadImagesFromAssembly()
         {
-            using (var imageImageStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("AboutUI.resources.JAWS-32.png"))
+            using (var imageStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("AboutUI.resources.JAWS-32.png"))
             {
                 BitmapImage imageSource = new BitmapImage();
                 imageSource.BeginInit();
-                imageSource.StreamSource = imageImageStream;
+                imageSource.StreamSource = imageStream;
                 imageSource.CacheOption = BitmapCacheOption.OnLoad;
                 imageSource.EndInit();
 
