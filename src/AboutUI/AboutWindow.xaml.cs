@@ -62,8 +62,8 @@ namespace JAWS.AboutUI
             _onManageLicenseLinkClicked = onManageLicenseLinkClicked;
             _onManageAccountLinkClicked = onManageAccountLinkClicked;
 
-            _parser = new AboutInfoParser(aboutInfo!, ProductDetails, LicenseDetails, AccountDetails, SystemDetails);
-            if (_parser!.Parse())
+            _parser = new AboutInfoParser(aboutInfo, ProductDetails, LicenseDetails, AccountDetails, SystemDetails);
+            if (_parser.Parse())
             {                
                 ProductDetails.UpdateVersion();
             }
@@ -78,14 +78,14 @@ namespace JAWS.AboutUI
 
             if (this.AccountDetails.IsUserAccountFeatureEnabled == false)
             {
-                AboutWindowContent!.Items.Remove(Account_AccountTabItem);
+                AboutWindowContent.Items.Remove(Account_AccountTabItem);
             }
         }
 
         private void AboutWindow_Loaded(object sender, RoutedEventArgs e)
         {
             LoadImagesFromAssembly();
-            Product_Header!.Focus();
+            Product_Header.Focus();
         }
 
         private void AboutWindow_PreviewKeyDown(object sender, KeyEventArgs e)
@@ -163,8 +163,8 @@ namespace JAWS.AboutUI
 
         private void LocalizeCommonControls()
         {
-            AboutWindowContent.Width = double.Parse(CommonStrings.AboutContentWidth!);
-            AboutWindowContent.Height = double.Parse(CommonStrings.AboutContentHeight!);
+            AboutWindowContent.Width = double.Parse(CommonStrings.AboutContentWidth);
+            AboutWindowContent.Height = double.Parse(CommonStrings.AboutContentHeight);
         }
 
         private void LocalizeLicenseControls()
@@ -208,8 +208,8 @@ namespace JAWS.AboutUI
                 imageSource.CacheOption = BitmapCacheOption.OnLoad;
                 imageSource.EndInit();
 
-                Product_Image!.Source = imageSource;
-                License_Image!.Source = imageSource;
+                Product_Image.Source = imageSource;
+                License_Image.Source = imageSource;
                 Account_Image.Source = imageSource;
                 System_Image.Source = imageSource;
             }            
@@ -227,13 +227,13 @@ namespace JAWS.AboutUI
             AccountDetails = JsonSerializer.Deserialize<AccountDetails>(accountInfo) ?? new AccountDetails();
             if (GetSelectedTabItemHeader() == AccountStrings.Header)
             {
-                Account_AccountNameTextBox!.Focus();
+                Account_AccountNameTextBox.Focus();
             }
         }
 
         private string GetSelectedTabItemHeader()
         {
-            TabItem? selectedTabItem = AboutWindowContent!.SelectedItem as TabItem;
+            TabItem? selectedTabItem = AboutWindowContent.SelectedItem as TabItem;
             return selectedTabItem?.Header?.ToString() ?? string.Empty;
         }
 
